@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Reflection;
-using AlarmCenter.Report;
 using Xunit;
 
 namespace AlarmCenter.Report.Tests
