@@ -14,7 +14,7 @@ namespace AlarmCenter.Report
         public DataSourceAttribute() { }
 
         /// <summary>
-        /// Only the class is tagged; the attribute cannot be applied to members.
+        /// Sets DisplayName; Describe stays null.
         /// </summary>
         public DataSourceAttribute(string name) { DisplayName = name; }
 
